@@ -44,7 +44,9 @@ namespace Frontend
         }
         private void addIT(List<object> O)
         {
-            dgvServerlist.Rows.Add(O.ToArray());
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(dgvServerlist, O.ToArray());
+            dgvServerlist.Rows.Add(row);
         }
 
         private void updateList()
@@ -131,7 +133,7 @@ namespace Frontend
                 }
                 else
                 {
-                    dgvServerlist.Rows.Add(o);
+                    addIT(O);
                 }
 
 
