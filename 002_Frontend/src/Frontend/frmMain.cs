@@ -337,12 +337,12 @@ namespace Frontend
             //look for files in published
             List<string> L = new List<string>();
             List<string> maps = new List<string>();
-            Master.Components.Tools.GetDirFiles(Application.StartupPath+"\\Published\\Maps", maps);
+            Master.Components.Tools.GetDirFiles(Path.Combine(Application.StartupPath, "Published", "Maps"), maps);
             foreach (string s in maps)
             {
                 if (s.EndsWith(".ut3"))
                 {
-                    L.Add(s.Replace(Application.StartupPath + "\\Published\\Maps\\", "").Replace("Renegade-", "").Replace(".ut3", ""));
+                    L.Add(Path.GetFileName(s).Replace("Renegade-", "").Replace(".ut3", ""));
                 }
             }
             return L;
