@@ -119,9 +119,6 @@ namespace Frontend
                         detailsport = A.AttValue;
                     }
                 }
-                Ping p = new Ping();
-                p.SendAsync(I.IP, 1000);
-                p.PingCompleted += new PingCompletedEventHandler(P_PingCompleted);
                 object[] o = { I.Name, Map, P + " / " + MaxP, I.IP + ":" + I.Port, 9999, i, Convert.ToInt32(detailsport) };
                 List<Object> O = new List<Object>(o);
 
@@ -135,6 +132,9 @@ namespace Frontend
                 {
                     addIT(O);
                 }
+                Ping p = new Ping();
+                p.PingCompleted += new PingCompletedEventHandler(P_PingCompleted);
+                p.SendAsync(I.IP, 1000);
 
 
             }
