@@ -17,6 +17,7 @@ namespace Tests
         const int Closed = 1; // a details port that nothing listens on
 
         readonly List<frmMain> forms = new List<frmMain>();
+        readonly List<LineServer> servers = new List<LineServer>();
 
         /// <summary>Starts the Frontend window against the given master, as a user starts it, once its list has loaded.</summary>
         frmMain ShowMain(LineServer master, int rows)
@@ -28,6 +29,17 @@ namespace Tests
             forms.Add(form);
             form.Show();
             WaitIdle(form, rows);
+            return form;
+        }
+
+        /// <summary>The window with one listed server, whose details can't be had, and the game executable pointed at
+        /// a script that records its arguments.</summary>
+        frmMain ShowMainWithGame()
+        {
+            LineServer master = LineServer.Master(null, LineServer.Server("Alpha", "Field", "3", "32", Closed));
+            servers.Add(master);
+            frmMain form = ShowMain(master, 1);
+            GameStarter.ExePath = WriteRecorder("game");
             return form;
         }
 
@@ -67,6 +79,7 @@ namespace Tests
                 form.Close();
                 Ui.Field<System.Threading.Thread>(form, "T2").Join();
             }
+            servers.ForEach(server => server.Dispose());
             Frontend.Properties.Settings.Default.Reset();
             base.Dispose();
         }
@@ -161,41 +174,33 @@ namespace Tests
         [Fact] // F4
         public void JoinServerStartsTheGameWithTheServerAndOptions()
         {
-            using (LineServer master = LineServer.Master(null, LineServer.Server("Alpha", "Field", "3", "32", Closed)))
-            {
-                frmMain form = ShowMain(master, 1);
-                GameStarter.ExePath = WriteRecorder("game");
-                Control<TextBox>(form, "txtNickname").Text = "Tester";
-                Control<TextBox>(form, "txtPW").Text = "se\"cret";
-                Control<CheckBox>(form, "chkUseUnpublished").Checked = true;
-                Control<CheckBox>(form, "chkLog").Checked = true;
+            frmMain form = ShowMainWithGame();
+            Control<TextBox>(form, "txtNickname").Text = "Tester";
+            Control<TextBox>(form, "txtPW").Text = "se\"cret";
+            Control<CheckBox>(form, "chkUseUnpublished").Checked = true;
+            Control<CheckBox>(form, "chkLog").Checked = true;
 
-                Click(form, "btnJoinSrv");
+            Click(form, "btnJoinSrv");
 
-                string[] args = ReadRecorded(GameStarter.ExePath);
-                Assert.Equal("127.0.0.1:7777?Name=Tester", args[0]);
-                Assert.StartsWith("-mod=..", args[1]);
-                Assert.Equal(new[] { "-nomovieintro", "-solomod", "-login=Tester", "-password=secret", "-useunpublished", "-log" },
-                    args.Skip(2));
-            }
+            string[] args = ReadRecorded(GameStarter.ExePath);
+            Assert.Equal("127.0.0.1:7777?Name=Tester", args[0]);
+            Assert.StartsWith("-mod=..", args[1]);
+            Assert.Equal(new[] { "-nomovieintro", "-solomod", "-login=Tester", "-password=secret", "-useunpublished", "-log" },
+                args.Skip(2));
         }
 
         [Fact] // F5
         public void OfflineGameStartsWithTheNicknameWithoutSpaces()
         {
-            using (LineServer master = LineServer.Master(null, LineServer.Server("Alpha", "Field", "3", "32", Closed)))
-            {
-                frmMain form = ShowMain(master, 1);
-                GameStarter.ExePath = WriteRecorder("game");
-                Control<TextBox>(form, "txtNickname").Text = "My Nick";
+            frmMain form = ShowMainWithGame();
+            Control<TextBox>(form, "txtNickname").Text = "My Nick";
 
-                Click(form, "btnStartRenX");
+            Click(form, "btnStartRenX");
 
-                string[] args = ReadRecorded(GameStarter.ExePath);
-                Assert.Equal("?Name=MyNick", args[0]);
-                Assert.StartsWith("-mod=..", args[1]);
-                Assert.Equal(new[] { "-nomovieintro", "-solomod" }, args.Skip(2));
-            }
+            string[] args = ReadRecorded(GameStarter.ExePath);
+            Assert.Equal("?Name=MyNick", args[0]);
+            Assert.StartsWith("-mod=..", args[1]);
+            Assert.Equal(new[] { "-nomovieintro", "-solomod" }, args.Skip(2));
         }
 
         [Fact] // F6
@@ -207,33 +212,29 @@ namespace Tests
             {
                 foreach (string file in new[] { "Field.ut3", "Islands.ut3", "Notes.txt" })
                     File.WriteAllText(Path.Combine(maps, file), "");
-                using (LineServer master = LineServer.Master(null, LineServer.Server("Alpha", "Field", "3", "32", Closed)))
-                {
-                    frmMain form = ShowMain(master, 1);
-                    GameStarter.ExePath = WriteRecorder("game");
-                    ShowTab(form, "tabServer");
+                frmMain form = ShowMainWithGame();
+                ShowTab(form, "tabServer");
 
-                    ListBox list = Control<ListBox>(form, "lstbxStartMap");
-                    Ui.WaitFor(() => list.Items.Count > 0);
-                    Assert.Equal(new[] { "Field", "Islands" }, list.Items.Cast<string>().OrderBy(m => m));
+                ListBox list = Control<ListBox>(form, "lstbxStartMap");
+                Ui.WaitFor(() => list.Items.Count > 0);
+                Assert.Equal(new[] { "Field", "Islands" }, list.Items.Cast<string>().OrderBy(m => m));
 
-                    list.SelectedItem = "Field";
-                    Control<TextBox>(form, "txtAdminPW").Text = "secret";
-                    Control<TextBox>(form, "txtServername").Text = "MyServer";
-                    Click(form, "btnHostGame");
-                    string[] dedicated = ReadRecorded(GameStarter.ExePath);
-                    Assert.Equal("server", dedicated[0]);
-                    Assert.Matches(@"^\w+-Field\?Game=[\w.]+\?AdminPassword=secret\?Servername=MyServer$", dedicated[1]);
-                    Assert.StartsWith("-mod=..", dedicated[2]);
+                list.SelectedItem = "Field";
+                Control<TextBox>(form, "txtAdminPW").Text = "secret";
+                Control<TextBox>(form, "txtServername").Text = "MyServer";
+                Click(form, "btnHostGame");
+                string[] dedicated = ReadRecorded(GameStarter.ExePath);
+                Assert.Equal("server", dedicated[0]);
+                Assert.Matches(@"^\w+-Field\?Game=[\w.]+\?AdminPassword=secret\?Servername=MyServer$", dedicated[1]);
+                Assert.StartsWith("-mod=..", dedicated[2]);
 
-                    Control<RadioButton>(form, "rbListen").Checked = true;
-                    Control<TextBox>(form, "txtAdminPW").Text = "";
-                    Control<TextBox>(form, "txtServername").Text = "";
-                    Click(form, "btnHostGame");
-                    string[] listen = ReadRecorded(GameStarter.ExePath);
-                    Assert.Matches(@"^\w+-Field\?Game=[\w.]+\?AdminPassword=\?Servername=\?listen$", listen[0]);
-                    Assert.Equal(2, listen.Length);
-                }
+                Control<RadioButton>(form, "rbListen").Checked = true;
+                Control<TextBox>(form, "txtAdminPW").Text = "";
+                Control<TextBox>(form, "txtServername").Text = "";
+                Click(form, "btnHostGame");
+                string[] listen = ReadRecorded(GameStarter.ExePath);
+                Assert.Matches(@"^\w+-Field\?Game=[\w.]+\?AdminPassword=\?Servername=\?listen$", listen[0]);
+                Assert.Equal(2, listen.Length);
             }
             finally
             {
@@ -244,21 +245,17 @@ namespace Tests
         [Fact] // F7
         public void EditorStartsWithTheMapAndUnpublishedSwitch()
         {
-            using (LineServer master = LineServer.Master(null, LineServer.Server("Alpha", "Field", "3", "32", Closed)))
-            {
-                frmMain form = ShowMain(master, 1);
-                GameStarter.ExePath = WriteRecorder("game");
-                ShowTab(form, "tabEditor");
-                Control<TextBox>(form, "txtEditorStartMap").Text = "Field";
-                Control<CheckBox>(form, "chkEditorUseUnpublished").Checked = true;
+            frmMain form = ShowMainWithGame();
+            ShowTab(form, "tabEditor");
+            Control<TextBox>(form, "txtEditorStartMap").Text = "Field";
+            Control<CheckBox>(form, "chkEditorUseUnpublished").Checked = true;
 
-                Click(form, "btnEditorStart");
+            Click(form, "btnEditorStart");
 
-                string[] args = ReadRecorded(GameStarter.ExePath);
-                Assert.Equal(new[] { "editor", "Field" }, args.Take(2));
-                Assert.StartsWith("-mod=..", args[2]);
-                Assert.Equal(new[] { "-solomod", "-useunpublished" }, args.Skip(3));
-            }
+            string[] args = ReadRecorded(GameStarter.ExePath);
+            Assert.Equal(new[] { "editor", "Field" }, args.Take(2));
+            Assert.StartsWith("-mod=..", args[2]);
+            Assert.Equal(new[] { "-solomod", "-useunpublished" }, args.Skip(3));
         }
 
         [Fact] // F8
@@ -280,19 +277,16 @@ namespace Tests
         [Fact] // F9
         public void NicknameAndUnpublishedChoiceAreRestoredAtTheNextStart()
         {
-            using (LineServer master = LineServer.Master(null, LineServer.Server("Alpha", "Field", "3", "32", Closed)))
-            {
-                frmMain first = ShowMain(master, 1);
-                Control<TextBox>(first, "txtNickname").Text = "Saved Nick";
-                Control<CheckBox>(first, "chkUseUnpublished").Checked = true;
-                first.Close();
-                Frontend.Properties.Settings.Default.Reload();
+            frmMain first = ShowMainWithGame();
+            Control<TextBox>(first, "txtNickname").Text = "Saved Nick";
+            Control<CheckBox>(first, "chkUseUnpublished").Checked = true;
+            first.Close();
+            Frontend.Properties.Settings.Default.Reload();
 
-                frmMain next = ShowMain(master, 1);
+            frmMain next = ShowMainWithGame();
 
-                Assert.Equal("Saved Nick", Control<TextBox>(next, "txtNickname").Text);
-                Assert.True(Control<CheckBox>(next, "chkUseUnpublished").Checked);
-            }
+            Assert.Equal("Saved Nick", Control<TextBox>(next, "txtNickname").Text);
+            Assert.True(Control<CheckBox>(next, "chkUseUnpublished").Checked);
         }
 
         [Fact] // F10
