@@ -70,9 +70,7 @@ namespace Tests
 
         public static T Field<T>(object owner, string name)
         {
-            Type type = owner as Type ?? owner.GetType();
-            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance)
-                .GetValue(owner is Type ? null : owner);
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         public static void SetStatic(Type type, string name, object value)
