@@ -26,7 +26,7 @@ namespace Tests
         {
             string mirror = "http://127.0.0.1:" + FreePort() + "/updates/";
             File.WriteAllLines("mirrors.renx", new[] { "http://127.0.0.1:" + FreePort() + "/none/", mirror });
-            string[] files = { "Readme.txt", @"Maps\Field Notes.txt", @"Maps\Islands.txt" };
+            string[] files = { "Readme.txt", @"Maps\Field Notes.txt", @"Maps\Custom\Deep.txt" };
             HttpListener http = new HttpListener();
             http.Prefixes.Add(mirror);
             http.Start();
@@ -63,7 +63,7 @@ namespace Tests
 
             Assert.StartsWith("content of Readme.txt", File.ReadAllText("Readme.txt"));
             Assert.StartsWith("content of Maps/Field Notes.txt", File.ReadAllText(Path.Combine("Maps", "Field Notes.txt")));
-            Assert.StartsWith("content of Maps/Islands.txt", File.ReadAllText(Path.Combine("Maps", "Islands.txt")));
+            Assert.StartsWith("content of Maps/Custom/Deep.txt", File.ReadAllText(Path.Combine("Maps", "Custom", "Deep.txt")));
             Assert.False(File.Exists("new_hashes.txt"));
             Assert.Equal(files.Length + 1, bars.globalBar.Maximum);
             Assert.Equal(bars.globalBar.Maximum, bars.globalBar.Value);

@@ -269,10 +269,10 @@ namespace Updater
 
                     string fileServ = RemoteURL + stringList[currFile].Replace("\\", "/");
 
-                    string folder = stringList[currFile];
-                    if (folder.Contains("\\"))
+                    string folder = stringList[currFile].Replace('\\', Path.DirectorySeparatorChar);
+                    if (folder.Contains(Path.DirectorySeparatorChar.ToString()))
                     {
-                        string folderpath = folder.Remove(folder.LastIndexOf("\\"));
+                        string folderpath = folder.Remove(folder.LastIndexOf(Path.DirectorySeparatorChar));
                         if (!Directory.Exists(folderpath))
                         {
                             Directory.CreateDirectory(folderpath);
