@@ -24,6 +24,8 @@ namespace Updater
         private static ProgressBar globalBar, fileBar;
         private static Label StatLabel, fileLabel;
         private static bool bIsDownloading = false;
+        private static bool bFailed = false;
+        private static List<string> fileHashes;
 
         private delegate void AccessBar();
         private delegate void AccessLbl(string Text);
@@ -47,14 +49,16 @@ namespace Updater
         {
             try
             {
-                StreamReader streamReader = new StreamReader("mirrors.renx");
-                List<string> returnList = new List<string>();
-                while (!streamReader.EndOfStream)
+                using (StreamReader streamReader = new StreamReader("mirrors.renx"))
                 {
-                    returnList.Add(streamReader.ReadLine());
-                }
+                    List<string> returnList = new List<string>();
+                    while (!streamReader.EndOfStream)
+                    {
+                        returnList.Add(streamReader.ReadLine());
+                    }
 
-                return returnList.ToArray();
+                    return returnList.ToArray();
+                }
             }
             catch (Exception)
             {
@@ -78,22 +82,24 @@ namespace Updater
                 RemoteURL = possibleMirrors[currServPing];
                 string fileName = RemoteURL + (bRepair ? "repair.renx" : "files.renx");
                 doAccLab("Status: getting patchlist...");
-                WebClient client = new WebClient();
-                try
+                using (WebClient client = new WebClient())
                 {
-                    if (File.Exists(localFileName))
+                    try
                     {
-                        File.Delete(localFileName);
-                    }
+                        if (File.Exists(localFileName))
+                        {
+                            File.Delete(localFileName);
+                        }
 
-                    client.DownloadFile(new Uri(fileName), localFileName);
-                    doAccLab("Status: getting patchlist... done!");
-                    returnString = localFileName;
-                    break;
-                }
-                catch (Exception)
-                {
-                    continue;
+                        client.DownloadFile(new Uri(fileName), localFileName);
+                        doAccLab("Status: getting patchlist... done!");
+                        returnString = localFileName;
+                        break;
+                    }
+                    catch (Exception)
+                    {
+                        continue;
+                    }
                 }
             }
 
@@ -114,6 +120,7 @@ namespace Updater
         private static List<string> parseLists()
         {
             List<string> stringList = new List<string>();
+            fileHashes = new List<string>();
             string fileListLocalPath = getFileList();
             doAccLab("Status: parsing patchlist..." + fileListLocalPath);
             if (fileListLocalPath == ""
@@ -141,6 +148,7 @@ namespace Updater
                         }
 
                         stringList.Add(localPath);
+                        fileHashes.Add(parts[0]);
                     }
                 }
             }
@@ -260,7 +268,7 @@ namespace Updater
             client.DownloadFileCompleted += new AsyncCompletedEventHandler(onFileCompleted);
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(onProgressChanged);
 
-            for (int currFile = 0; currFile < stringList.Count; currFile++)
+            for (int currFile = 0; currFile < stringList.Count && !bFailed; currFile++)
             {
                 if (!bIsDownloading)
                 {
@@ -270,6 +278,11 @@ namespace Updater
                     string fileServ = RemoteURL + stringList[currFile].Replace("\\", "/");
 
                     string folder = stringList[currFile].Replace('\\', Path.DirectorySeparatorChar);
+                    if (!Path.GetFullPath(folder).StartsWith(Path.GetFullPath(".").TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
+                    {
+                        bFailed = true; // the listed path climbs out of the working folder
+                        continue;
+                    }
                     if (folder.Contains(Path.DirectorySeparatorChar.ToString()))
                     {
                         string folderpath = folder.Remove(folder.LastIndexOf(Path.DirectorySeparatorChar));
@@ -279,7 +292,7 @@ namespace Updater
                         }
                     }
                     bIsDownloading = true;
-                    client.DownloadFileAsync(new Uri(fileServ), folder);
+                    client.DownloadFileAsync(new Uri(fileServ), folder, new string[] { folder, fileHashes[currFile] });
 
                     doBarStep();
                 }
@@ -292,6 +305,15 @@ namespace Updater
             while (bIsDownloading)
             {
                 Thread.Sleep(1000);
+            }
+            client.Dispose();
+
+            if (bFailed) // a file is missing, corrupt or outside the working folder
+            {
+                MessageBox.Show("Renegade-X failed to update, please visit www.game-updates.example/forums for more information.",
+                                "Error Updating", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Application.Exit();
+                return;
             }
 
             doAccLab("Status: finished update!");
@@ -310,6 +332,9 @@ namespace Updater
 
         private static void onFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            string[] file = (string[])e.UserState;
+            if (e.Error != null || e.Cancelled || !DateiMD5(file[0]).Equals(file[1], StringComparison.OrdinalIgnoreCase))
+                bFailed = true;
             bIsDownloading = false;
             lastNumberOfBytes = 0;
             lastReceptionDate = DateTime.Now;
