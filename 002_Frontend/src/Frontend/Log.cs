@@ -78,6 +78,7 @@ namespace Frontend
             if (this.F == null)
                 return;
             F.WriteLine(System.DateTime.Now + ": " + S);
+            F.Flush();
 
             if (this.LogOutput != null)
                 writeOutput(S);
@@ -88,6 +89,7 @@ namespace Frontend
             if ((this.F == null) || (!Condition))
                 return;
             F.WriteLine(System.DateTime.Now + ": " + S);
+            F.Flush();
 
             if (this.LogOutput != null)
                 this.writeOutput(S);
@@ -128,7 +130,7 @@ namespace Frontend
                     {
                         SetTextCallback d = new SetTextCallback(logsave);
                         string res = System.DateTime.Now + ": " + S + "\r\n";
-                        statLogOutput.Invoke(d, new object[] { statLogOutput, res });
+                        statLogOutput.BeginInvoke(d, new object[] { statLogOutput, res });
                     }
                     else
                     {

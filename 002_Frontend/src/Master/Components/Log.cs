@@ -78,6 +78,7 @@ namespace Master.Components
             if (this.F == null)
                 return;
             F.WriteLine(System.DateTime.Now + ": " + S);
+            F.Flush();
 
             if (this.LogOutput != null)
                 writeOutput(S);
@@ -88,6 +89,7 @@ namespace Master.Components
             if ((this.F == null) || (!Condition))
                 return;
             F.WriteLine(System.DateTime.Now + ": " + S);
+            F.Flush();
 
             if (this.LogOutput != null)
                 this.writeOutput(S);
@@ -121,13 +123,14 @@ namespace Master.Components
                     return;
                 }
                 f.WriteLine(DateTime.Now + ": " + S);
+                f.Close();
                 if (Log.statLogOutput != null)
                 {
                     if (Log.statLogOutput.InvokeRequired)
                     {
                         SetTextCallback d = new SetTextCallback(logsave);
                         string res = System.DateTime.Now + ": " + S + "\r\n";
-                        statLogOutput.Invoke(d, new object[] { statLogOutput, res });
+                        statLogOutput.BeginInvoke(d, new object[] { statLogOutput, res });
                     }
                     else
                     {
@@ -136,7 +139,6 @@ namespace Master.Components
                             statLogOutput.Clear();
                     }
                 }
-                f.Close();
             }
         }
 
