@@ -29,11 +29,13 @@ namespace Master.Components
             using (System.IO.Compression.DeflateStream dsEx = new System.IO.Compression.DeflateStream(ms, System.IO.Compression.CompressionMode.Decompress))
             {
                 byte[] buffer = new byte[4096];
+                char[] chars = new char[System.Text.Encoding.UTF8.GetMaxCharCount(buffer.Length)];
+                System.Text.Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
                 int count = 0;
                 do
                 {
                     count = dsEx.Read(buffer, 0, buffer.Length);
-                    result += System.Text.Encoding.UTF8.GetString(buffer, 0, count);
+                    result += new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
                 } while (count > 0);
                 dsEx.Close();
             }
