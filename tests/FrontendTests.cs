@@ -103,6 +103,51 @@ namespace Tests
             }
         }
 
+        [Fact] // F1: a second Refresh while the first still fills the grid
+        public void RefreshWhileTheListIsFillingListsEachServerOnce()
+        {
+            string[] names = Enumerable.Range(1, 40).Select(n => "Server " + n).ToArray();
+            using (LineServer master = LineServer.Master(null, names.Select(n => LineServer.Server(n, "Field", "0", "16", Closed)).ToArray()))
+            {
+                frmMain form = ShowMain(master, names.Length);
+                DataGridView list = Control<DataGridView>(form, "dgvServerlist");
+
+                bool again = true;
+                list.RowsAdded += (sender, e) =>
+                {
+                    if (again && list.Rows.Count == 10)
+                    {
+                        again = false;
+                        Click(form, "btnRefresh");
+                    }
+                };
+                Click(form, "btnRefresh");
+                Ui.WaitFor(() => !again && !Ui.Field<System.Threading.Thread>(form, "T").IsAlive);
+                WaitIdle(form, names.Length);
+
+                Assert.Equal(names, Rows(form, "dgvServerlist").Select(r => r[0]));
+                // and the next Refresh asks the master again
+                int asked = master.Requests.Count(r => r.StartsWith("{\"action\":3}"));
+                Click(form, "btnRefresh");
+                Ui.WaitFor(() => master.Requests.Count(r => r.StartsWith("{\"action\":3}")) == asked + 1);
+            }
+        }
+
+        [Fact] // F3: a server listed by host name
+        public void ServerListedByNameLeavesTheListUsable()
+        {
+            GameserverInfo named = LineServer.Server("Named", "Field", "1", "16", Closed);
+            named.IP = "localhost";
+            using (LineServer master = LineServer.Master(null, named))
+            {
+                // its details can't be asked of a host name, and the list is enabled again
+                frmMain form = ShowMain(master, 1);
+
+                Assert.Equal("Named", Control<Label>(form, "Servername_Label").Text);
+                Assert.Empty(Rows(form, "PlayerData_DGV"));
+            }
+        }
+
         [Fact] // F2
         public void ListComesFromAnotherMasterWhenTheFirstRefuses()
         {
@@ -175,7 +220,7 @@ namespace Tests
         public void JoinServerStartsTheGameWithTheServerAndOptions()
         {
             frmMain form = ShowMainWithGame();
-            Control<TextBox>(form, "txtNickname").Text = "Tester";
+            Control<TextBox>(form, "txtNickname").Text = "My Tester";
             Control<TextBox>(form, "txtPW").Text = "se\"cret";
             Control<CheckBox>(form, "chkUseUnpublished").Checked = true;
             Control<CheckBox>(form, "chkLog").Checked = true;
@@ -183,10 +228,25 @@ namespace Tests
             Click(form, "btnJoinSrv");
 
             string[] args = ReadRecorded(GameStarter.ExePath);
-            Assert.Equal("127.0.0.1:7777?Name=Tester", args[0]);
+            Assert.Equal("127.0.0.1:7777?Name=MyTester", args[0]);
             Assert.StartsWith("-mod=..", args[1]);
-            Assert.Equal(new[] { "-nomovieintro", "-solomod", "-login=Tester", "-password=secret", "-useunpublished", "-log" },
+            Assert.Equal(new[] { "-nomovieintro", "-solomod", "-login=My Tester", "-password=secret", "-useunpublished", "-log" },
                 args.Skip(2));
+        }
+
+        [Fact] // F4: no server listed
+        public void JoinServerWithNoServerListedStartsNothing()
+        {
+            using (LineServer master = LineServer.Master(null))
+            {
+                frmMain form = ShowMain(master, 0);
+                GameStarter.ExePath = WriteRecorder("game");
+
+                Click(form, "btnJoinSrv");
+
+                System.Threading.Thread.Sleep(500);
+                Assert.False(File.Exists(GameStarter.ExePath + ".args"));
+            }
         }
 
         [Fact] // F5
@@ -300,6 +360,11 @@ namespace Tests
                 Client.getAndSaveMasterserverList();
 
                 Assert.Equal("{\"action\":2}", master.Requests[0]);
+                Assert.Equal(masters, File.ReadAllLines("masters.renx"));
+
+                // a master that can't be reached leaves the saved list as it is
+                master.Dispose();
+                Client.getAndSaveMasterserverList();
                 Assert.Equal(masters, File.ReadAllLines("masters.renx"));
             }
         }

@@ -13,7 +13,7 @@ namespace Frontend
             if (ExePath != "")
             {
                 Process proc = new Process();
-                proc.StartInfo.Arguments = IP + "?Name=" + Playername.Trim();
+                proc.StartInfo.Arguments = IP + "?Name=" + Playername.Trim().Replace(" ", "");
                 proc.StartInfo.Arguments += " -mod=..\\Renegade -nomovieintro -solomod";
                 if (PW != "")
                     proc.StartInfo.Arguments += " -login=\"" + stripQuotes(Playername) + "\" -password=\"" + stripQuotes(PW) + "\"";

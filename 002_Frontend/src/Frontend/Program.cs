@@ -27,7 +27,8 @@ namespace Frontend
     class Client
     {
 
-        static List<Int32> masterChoosen;
+        static List<String> masterChoosen;
+        static Random random = new Random();
         /// <summary>
         /// Sets the given endpoint as the IP of the masterserver to use.
         /// </summary>
@@ -55,13 +56,11 @@ namespace Frontend
                 String[] Masterlist = System.IO.File.ReadAllLines("masters.renx");
                 if (Masterlist.Length > 0)
                 {
-                    int MasterNumber = new Random().Next(Masterlist.Length);
+                    int MasterNumber = random.Next(Masterlist.Length);
                     String Master = Masterlist[MasterNumber];
-                    if (Masterlist.Length <= 1)
-                        MasterNumber = 1;
                     if (masterChoosen == null)
-                        masterChoosen = new List<int>();
-                    masterChoosen.Add(MasterNumber);
+                        masterChoosen = new List<String>();
+                    masterChoosen.Add(Master);
                     return new IPEndPoint(IPAddress.Parse(Master.Split(':')[0]), Convert.ToInt32(Master.Split(':')[1]));
                 }
                 return new IPEndPoint(Dns.GetHostEntry("sc.gamelist.example").AddressList[0], 7779);
@@ -115,18 +114,18 @@ namespace Frontend
                 bool hit = false;
                 do
                 {
-                    MasterNumber = new Random().Next(Masterlist.Count);
+                    MasterNumber = random.Next(Masterlist.Count);
                     if (masterChoosen == null)
-                        masterChoosen = new List<int>();
-                    hit = masterChoosen.Exists(a => a == MasterNumber);
+                        masterChoosen = new List<String>();
+                    hit = masterChoosen.Exists(a => a == Masterlist[MasterNumber]);
                     loop++;
                 }
                 while (loop < Masterlist.Count && hit);
                 if (!hit)
                 {
                     if (masterChoosen == null)
-                        masterChoosen = new List<int>();
-                    masterChoosen.Add(MasterNumber);
+                        masterChoosen = new List<String>();
+                    masterChoosen.Add(Masterlist[MasterNumber]);
                     var Master = Masterlist[MasterNumber];
                     return new IPEndPoint(IPAddress.Parse(Master.Split(':')[0]), Convert.ToInt32(Master.Split(':')[1]));
                 }
@@ -168,9 +167,9 @@ namespace Frontend
                 if (remoteVersion != "")
                     return remoteVersion;
                 System.Net.HttpWebRequest req = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://www.gamelist.example/sc/version.php");
-                System.Net.HttpWebResponse resp = (System.Net.HttpWebResponse)req.GetResponse();
-                System.IO.StreamReader sr = new System.IO.StreamReader(resp.GetResponseStream());
-                return remoteVersion = sr.ReadToEnd();
+                using (System.Net.HttpWebResponse resp = (System.Net.HttpWebResponse)req.GetResponse())
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(resp.GetResponseStream()))
+                    return remoteVersion = sr.ReadToEnd();
             }
             catch (Exception E)
             {
@@ -214,7 +213,7 @@ namespace Frontend
                 client.Client.Close();
                 client.Close();
             }
-            return new List<string> { new IPEndPoint(Dns.GetHostEntry("sc.gamelist.example").AddressList[0], 7779).ToString() }; // Return default
+            return null; // no list to save: the known masters stay
         }
 
         /// <summary>
@@ -252,6 +251,11 @@ namespace Frontend
             catch (Exception E)
             {
                 Log.staticlog(E.Message);
+            }
+            finally
+            {
+                if (client != null)
+                    client.Close();
             }
             return serverlist;
         }

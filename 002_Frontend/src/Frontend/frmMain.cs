@@ -145,6 +145,8 @@ namespace Frontend
 
         private void P_PingCompleted(object sender, PingCompletedEventArgs e)
         {
+            if (e.Reply == null) // the ping failed: no reply to show
+                return;
             IPAddress IP = e.Reply.Address;
             if (dgvServerlist.InvokeRequired)
             {
@@ -186,11 +188,11 @@ namespace Frontend
         {
             if (bUpdating)
                 return;
-            if (T == null || T.ThreadState != System.Threading.ThreadState.Running || T.ThreadState != System.Threading.ThreadState.Stopped || T.ThreadState != System.Threading.ThreadState.Aborted)
+            if (T == null || !T.IsAlive)
             {
                 T = new Thread(new ThreadStart(this.updateList));
-                T.Start();
                 bUpdating = true;
+                T.Start();
             }
         }
 
@@ -240,6 +242,8 @@ namespace Frontend
 
         private void btnJoinSrv_Click(object sender, EventArgs e)
         {
+            if (dgvServerlist.CurrentRow == null)
+                return;
             int rowindex = dgvServerlist.CurrentRow.Index;
             Point p = new Point(dgvServerlist.Columns["id"].Index, rowindex);
             string X = dgvServerlist.Rows[rowindex].Cells["id"].Value.ToString();
@@ -350,6 +354,8 @@ namespace Frontend
 
         private void btnHostGame_Click(object sender, EventArgs e)
         {
+            if (lstbxStartMap.SelectedIndex < 0)
+                return;
             String cmd = "Renegade-" + lstbxStartMap.Items[lstbxStartMap.SelectedIndex].ToString();
             if (this.rbDedicated.Checked)
             {
@@ -391,6 +397,7 @@ namespace Frontend
             catch (Exception ex)
             {
                 Log.staticlog("ERROR : " + ex.Message);
+                dgvServerlist.Enabled = true;
             }
         }
 
@@ -436,10 +443,12 @@ namespace Frontend
             Connection Con = (Connection)obj;
             try
             {
-                TcpClient client = new TcpClient(Con.IP, Con.Port);
-                StreamReader sr = new StreamReader(client.GetStream());
-                returnData = sr.ReadLine();
-                Con.ServerData = returnData;
+                using (TcpClient client = new TcpClient(Con.IP, Con.Port))
+                using (StreamReader sr = new StreamReader(client.GetStream()))
+                {
+                    returnData = sr.ReadLine();
+                    Con.ServerData = returnData;
+                }
             }
             catch (Exception ex)
             {
