@@ -409,7 +409,7 @@ namespace Frontend
             this.dgvServerlist.ShowRowErrors = false;
             this.dgvServerlist.Size = new System.Drawing.Size(734, 263);
             this.dgvServerlist.TabIndex = 9;
-            this.dgvServerlist.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvServerlist_CellContentDoubleClick);
+            this.dgvServerlist.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvServerlist_CellDoubleClick);
             this.dgvServerlist.SelectionChanged += new System.EventHandler(this.dgvServerlist_CellSelectionChanged);
             // 
             // btnBrowse

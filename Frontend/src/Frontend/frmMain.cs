@@ -281,7 +281,7 @@ namespace Frontend
             Properties.Settings.Default.Save();
         }
 
-        private void dgvServerlist_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void dgvServerlist_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (dgvServerlist.CurrentRow == null)
                 return;

@@ -40,7 +40,7 @@ namespace Frontend
             this.btnUpdate.TabIndex = 0;
             this.btnUpdate.Text = "Update now";
             this.btnUpdate.UseVisualStyleBackColor = true;
-            this.btnUpdate.Click += new System.EventHandler(this.button1_Click);
+            this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
             // 
             // btnClose
             // 
@@ -50,7 +50,7 @@ namespace Frontend
             this.btnClose.TabIndex = 1;
             this.btnClose.Text = "Later (Close)";
             this.btnClose.UseVisualStyleBackColor = true;
-            this.btnClose.Click += new System.EventHandler(this.button2_Click);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // label1
             // 
@@ -88,7 +88,7 @@ namespace Frontend
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Update available!";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.notif_window_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -12,7 +12,7 @@ namespace Frontend
         }
         string NewVersion = "";
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnUpdate_Click(object sender, EventArgs e)
         {
             bool shouldEnd = false;
             try
@@ -33,12 +33,12 @@ namespace Frontend
                 Application.Exit();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void notif_window_Load(object sender, EventArgs e)
         {
             lblLink.Text = "Version \"" + NewVersion + "\" Changelog";
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
         }
