@@ -77,7 +77,7 @@ namespace Tests
             foreach (frmMain form in forms)
             {
                 form.Close();
-                Ui.Field<System.Threading.Thread>(form, "T2").Join();
+                Ui.Field<System.Threading.Thread>(form, "updateCheckThread").Join();
             }
             servers.ForEach(server => server.Dispose());
             Frontend.Properties.Settings.Default.Reset();
@@ -122,7 +122,7 @@ namespace Tests
                     }
                 };
                 Click(form, "btnRefresh");
-                Ui.WaitFor(() => !again && !Ui.Field<System.Threading.Thread>(form, "T").IsAlive);
+                Ui.WaitFor(() => !again && !Ui.Field<System.Threading.Thread>(form, "updateListThread").IsAlive);
                 WaitIdle(form, names.Length);
 
                 Assert.Equal(names, Rows(form, "dgvServerlist").Select(r => r[0]));

@@ -23,9 +23,9 @@ namespace Frontend
         private delegate void AddToList(List<object> O);
         private delegate void AddPing(PingReply PRep);
 
-        private List<GameserverInfo> Liste;
-        private Thread T;
-        private Thread T2;
+        private List<GameserverInfo> serverList;
+        private Thread updateListThread;
+        private Thread updateCheckThread;
         private bool bUpdating;
 
         public frmMain()
@@ -51,9 +51,9 @@ namespace Frontend
 
         private void updateList()
         {
-            Liste = Client.getServerList();
+            serverList = Client.getServerList();
             bUpdating = false;
-            if (Liste == null)
+            if (serverList == null)
             {
                 try
                 {
@@ -62,10 +62,10 @@ namespace Frontend
 
                     string[] lines = File.ReadAllLines("masters.renx");
 
-                    for (int i = 0; i < lines.Length && Liste == null; i++)
+                    for (int i = 0; i < lines.Length && serverList == null; i++)
                     {
                         Client.setNewMasterIP(Client.chooseAnotherMaster(lines[i]));
-                        Liste = Client.getServerList();
+                        serverList = Client.getServerList();
                     }
 
                     File.Delete("masters.renx");
@@ -77,7 +77,7 @@ namespace Frontend
                     Log.staticlog(ex.Message);
                 }
 
-                if (Liste == null)
+                if (serverList == null)
                 {
                     MessageBox.Show(
                         "Error getting serverlist - try again later or visit the official Renegade-X support at www.gameportal.example/Forums to get more information.",
@@ -90,8 +90,8 @@ namespace Frontend
 
             if (dgvServerlist.InvokeRequired)
             {
-                ClearList closeIt = new ClearList(clearIT);
-                this.dgvServerlist.Invoke(closeIt);
+                ClearList clear = new ClearList(clearIT);
+                this.dgvServerlist.Invoke(clear);
             }
             else
             {
@@ -99,9 +99,9 @@ namespace Frontend
             }
 
             GameserverInfo I;
-            for (int i = 0; i < Liste.Count; i++)
+            for (int i = 0; i < serverList.Count; i++)
             {
-                I = (GameserverInfo)Liste[i];
+                I = (GameserverInfo)serverList[i];
                 string Map = "";
                 string MaxP = "";
                 string P = "";
@@ -139,7 +139,7 @@ namespace Frontend
 
             }
 
-            T.Abort();
+            updateListThread.Abort();
 
         }
 
@@ -178,21 +178,21 @@ namespace Frontend
 
         ~frmMain()
         {
-            if (T != null)
-                T.Abort();
-            if (T2 != null)
-                T2.Abort();
+            if (updateListThread != null)
+                updateListThread.Abort();
+            if (updateCheckThread != null)
+                updateCheckThread.Abort();
         }
 
         private void startUpdateList()
         {
             if (bUpdating)
                 return;
-            if (T == null || !T.IsAlive)
+            if (updateListThread == null || !updateListThread.IsAlive)
             {
-                T = new Thread(new ThreadStart(this.updateList));
+                updateListThread = new Thread(new ThreadStart(this.updateList));
                 bUpdating = true;
-                T.Start();
+                updateListThread.Start();
             }
         }
 
@@ -210,10 +210,10 @@ namespace Frontend
 
         private void startCheckForUpdates()
         {
-            if (T2 == null || T2.ThreadState != System.Threading.ThreadState.Running || T2.ThreadState != System.Threading.ThreadState.Stopped || T2.ThreadState != System.Threading.ThreadState.Aborted)
+            if (updateCheckThread == null || updateCheckThread.ThreadState != System.Threading.ThreadState.Running || updateCheckThread.ThreadState != System.Threading.ThreadState.Stopped || updateCheckThread.ThreadState != System.Threading.ThreadState.Aborted)
             {
-                T2 = new Thread(new ThreadStart(this.chkUpdate));
-                T2.Start();
+                updateCheckThread = new Thread(new ThreadStart(this.chkUpdate));
+                updateCheckThread.Start();
             }
         }
 
@@ -247,10 +247,10 @@ namespace Frontend
             int rowindex = dgvServerlist.CurrentRow.Index;
             Point p = new Point(dgvServerlist.Columns["id"].Index, rowindex);
             string X = dgvServerlist.Rows[rowindex].Cells["id"].Value.ToString();
-            int Zahl = Convert.ToInt32(X);
-            if (Zahl != -1)
+            int serverIndex = Convert.ToInt32(X);
+            if (serverIndex != -1)
             {
-                GameStarter.joinServer(Liste[Zahl].IP + ":" + Liste[Zahl].Port, this.txtNickname.Text, this.txtPW.Text, chkUseUnpublished.Checked, chkLog.Checked);
+                GameStarter.joinServer(serverList[serverIndex].IP + ":" + serverList[serverIndex].Port, this.txtNickname.Text, this.txtPW.Text, chkUseUnpublished.Checked, chkLog.Checked);
             }
         }
 
@@ -288,10 +288,10 @@ namespace Frontend
             int rowindex = dgvServerlist.CurrentRow.Index;
             Point p = new Point(dgvServerlist.Columns["id"].Index, rowindex);
             string X = dgvServerlist.Rows[rowindex].Cells["id"].Value.ToString();
-            int Zahl = Convert.ToInt32(X);
-            if (Zahl != -1)
+            int serverIndex = Convert.ToInt32(X);
+            if (serverIndex != -1)
             {
-                GameStarter.joinServer(Liste[Zahl].IP + ":" + Liste[Zahl].Port, this.txtNickname.Text, this.txtPW.Text, chkUseUnpublished.Checked, chkLog.Checked);
+                GameStarter.joinServer(serverList[serverIndex].IP + ":" + serverList[serverIndex].Port, this.txtNickname.Text, this.txtPW.Text, chkUseUnpublished.Checked, chkLog.Checked);
             }
         }
 
@@ -382,12 +382,12 @@ namespace Frontend
         {
             String Ip;
             int Port;
-            int X = dgvServerlist.CurrentRow.Index;
-            int zahl = (int)dgvServerlist.Rows[X].Cells["id"].Value;
-            Ip = Liste[zahl].IP;
-            Port = (int)dgvServerlist.Rows[X].Cells["details_port"].Value;
+            int rowIndex = dgvServerlist.CurrentRow.Index;
+            int serverIndex = (int)dgvServerlist.Rows[rowIndex].Cells["id"].Value;
+            Ip = serverList[serverIndex].IP;
+            Port = (int)dgvServerlist.Rows[rowIndex].Cells["details_port"].Value;
 
-            Servername_Label.Text = Liste[zahl].Name;
+            Servername_Label.Text = serverList[serverIndex].Name;
 
             try
             {
@@ -413,7 +413,7 @@ namespace Frontend
             C.Port =  Ip.Port;
 
             int timer = 0;
-            bool timeout = true;
+            bool answered = true;
             //do a threaded connection attempt
             Thread Connect_Thread = new Thread(this.connectToGs);
             Connect_Thread.Start(C);
@@ -425,13 +425,13 @@ namespace Frontend
                 if (timer >= 4) // Wenn nix passiert nach .15 *4 = 0.6 sekunden, abbrechen
                 {
                     Connect_Thread.Abort();
-                    timeout = false;
+                    answered = false;
                     break;
                 }
             }
             Connect_Thread.Abort();
 
-            if (timeout)
+            if (answered)
             {
               Connect_BGW.ReportProgress(1, C.ServerData);
             }
@@ -467,17 +467,17 @@ namespace Frontend
         {
             if (e.UserState == null)
                 return;
-            ServerData Std = JsonConvert.DeserializeObject<ServerData>(e.UserState.ToString());
-            if (Std.players[0].playerName != "")
+            ServerData serverData = JsonConvert.DeserializeObject<ServerData>(e.UserState.ToString());
+            if (serverData.players[0].playerName != "")
                     {
-                        for (int i = 0; i < Std.players.Length; i++)
+                        for (int i = 0; i < serverData.players.Length; i++)
                         {
                             String Team;
-                            if (Std.players[i].team == 0)
+                            if (serverData.players[i].team == 0)
                             {
                                 Team = "Nod";
                             }
-                            else if (Std.players[i].team == 1)
+                            else if (serverData.players[i].team == 1)
                             {
                                 Team = "GDI";
                             }
@@ -485,23 +485,23 @@ namespace Frontend
                             {
                                 Team = "Civilian";
                             }
-                            if (!Std.players[i].playerName.StartsWith("<<") || !Std.players[i].playerName.EndsWith(">>"))
+                            if (!serverData.players[i].playerName.StartsWith("<<") || !serverData.players[i].playerName.EndsWith(">>"))
                             {
                                 if(Team != "Civilian")
-                                    PlayerData_DGV.Rows.Add(Std.players[i].playerName, Team, Std.players[i].kills, Std.players[i].deaths, Std.players[i].score);
+                                    PlayerData_DGV.Rows.Add(serverData.players[i].playerName, Team, serverData.players[i].kills, serverData.players[i].deaths, serverData.players[i].score);
                             }
                         }
                     }
 
                     // Serverattribute
-                    for (int I = 0; I < Std.settings.Count; I++)
+                    for (int I = 0; I < serverData.settings.Count; I++)
                     {
-                        ServerData_DGV.Rows.Add(Std.settings[I].Key, Std.settings[I].Value);
+                        ServerData_DGV.Rows.Add(serverData.settings[I].Key, serverData.settings[I].Value);
                     }
-                    for (int I = 0; I < Std.mapCycle.Length; I++)
+                    for (int I = 0; I < serverData.mapCycle.Length; I++)
                     {
-                        MapCycle_DGV.Rows.Add(Std.mapCycle[I]);
-                        if (Std.mapCycle[I].Replace("Renegade-", "") == Std.currentMap)
+                        MapCycle_DGV.Rows.Add(serverData.mapCycle[I]);
+                        if (serverData.mapCycle[I].Replace("Renegade-", "") == serverData.currentMap)
                         {
                             MapCycle_DGV.Rows[I].DefaultCellStyle.BackColor = Color.DarkSeaGreen;
                         }
