@@ -439,7 +439,7 @@ namespace Updater
             {
                 retStr += arrbyte[i].ToString("x2");
             }
-            return retStr.ToString();
+            return retStr;
         }
 
         private static String DateiMD5(String Dateipfad)

@@ -101,7 +101,7 @@ namespace Frontend
             GameserverInfo I;
             for (int i = 0; i < serverList.Count; i++)
             {
-                I = (GameserverInfo)serverList[i];
+                I = serverList[i];
                 string Map = "";
                 string MaxP = "";
                 string P = "";
@@ -147,7 +147,6 @@ namespace Frontend
         {
             if (e.Reply == null) // the ping failed: no reply to show
                 return;
-            IPAddress IP = e.Reply.Address;
             if (dgvServerlist.InvokeRequired)
             {
                 AddPing App = new AddPing(SetPing);
@@ -245,9 +244,7 @@ namespace Frontend
             if (dgvServerlist.CurrentRow == null)
                 return;
             int rowindex = dgvServerlist.CurrentRow.Index;
-            Point p = new Point(dgvServerlist.Columns["id"].Index, rowindex);
-            string X = dgvServerlist.Rows[rowindex].Cells["id"].Value.ToString();
-            int serverIndex = Convert.ToInt32(X);
+            int serverIndex = Convert.ToInt32(dgvServerlist.Rows[rowindex].Cells["id"].Value.ToString());
             if (serverIndex != -1)
             {
                 GameStarter.joinServer(serverList[serverIndex].IP + ":" + serverList[serverIndex].Port, this.txtNickname.Text, this.txtPW.Text, chkUseUnpublished.Checked, chkLog.Checked);
@@ -286,9 +283,7 @@ namespace Frontend
             if (dgvServerlist.CurrentRow == null)
                 return;
             int rowindex = dgvServerlist.CurrentRow.Index;
-            Point p = new Point(dgvServerlist.Columns["id"].Index, rowindex);
-            string X = dgvServerlist.Rows[rowindex].Cells["id"].Value.ToString();
-            int serverIndex = Convert.ToInt32(X);
+            int serverIndex = Convert.ToInt32(dgvServerlist.Rows[rowindex].Cells["id"].Value.ToString());
             if (serverIndex != -1)
             {
                 GameStarter.joinServer(serverList[serverIndex].IP + ":" + serverList[serverIndex].Port, this.txtNickname.Text, this.txtPW.Text, chkUseUnpublished.Checked, chkLog.Checked);
@@ -439,15 +434,13 @@ namespace Frontend
         private void connectToGs(object obj)
        {
             //get the data from the NetworkStream
-            string returnData = null;
             Connection Con = (Connection)obj;
             try
             {
                 using (TcpClient client = new TcpClient(Con.IP, Con.Port))
                 using (StreamReader sr = new StreamReader(client.GetStream()))
                 {
-                    returnData = sr.ReadLine();
-                    Con.ServerData = returnData;
+                    Con.ServerData = sr.ReadLine();
                 }
             }
             catch (Exception ex)
