@@ -156,7 +156,7 @@ namespace Tests
             {
                 string[] masters = { refusing.Address, master.Address };
                 File.WriteAllLines("masters.renx", masters);
-                Ui.SetStatic(typeof(Client), "masterChoosen", null);
+                Ui.SetStatic(typeof(Client), "chosenMasters", null);
 
                 frmMain form = ShowMain(refusing, 1);
 

@@ -27,7 +27,7 @@ namespace Frontend
     class Client
     {
 
-        static List<String> masterChoosen;
+        static List<String> chosenMasters;
         static Random random = new Random();
         /// <summary>
         /// Sets the given endpoint as the IP of the masterserver to use.
@@ -58,9 +58,9 @@ namespace Frontend
                 {
                     int MasterNumber = random.Next(Masterlist.Length);
                     String Master = Masterlist[MasterNumber];
-                    if (masterChoosen == null)
-                        masterChoosen = new List<String>();
-                    masterChoosen.Add(Master);
+                    if (chosenMasters == null)
+                        chosenMasters = new List<String>();
+                    chosenMasters.Add(Master);
                     return new IPEndPoint(IPAddress.Parse(Master.Split(':')[0]), Convert.ToInt32(Master.Split(':')[1]));
                 }
                 return new IPEndPoint(Dns.GetHostEntry("sc.gamelist.example").AddressList[0], 7779);
@@ -115,17 +115,17 @@ namespace Frontend
                 do
                 {
                     MasterNumber = random.Next(Masterlist.Count);
-                    if (masterChoosen == null)
-                        masterChoosen = new List<String>();
-                    hit = masterChoosen.Exists(a => a == Masterlist[MasterNumber]);
+                    if (chosenMasters == null)
+                        chosenMasters = new List<String>();
+                    hit = chosenMasters.Exists(a => a == Masterlist[MasterNumber]);
                     loop++;
                 }
                 while (loop < Masterlist.Count && hit);
                 if (!hit)
                 {
-                    if (masterChoosen == null)
-                        masterChoosen = new List<String>();
-                    masterChoosen.Add(Masterlist[MasterNumber]);
+                    if (chosenMasters == null)
+                        chosenMasters = new List<String>();
+                    chosenMasters.Add(Masterlist[MasterNumber]);
                     var Master = Masterlist[MasterNumber];
                     return new IPEndPoint(IPAddress.Parse(Master.Split(':')[0]), Convert.ToInt32(Master.Split(':')[1]));
                 }
@@ -145,9 +145,9 @@ namespace Frontend
         {
             try
             {
-                var ML = getMasterserverList();
-                if (ML != null)
-                    System.IO.File.WriteAllLines("masters.renx", ML.ToArray());
+                var masters = getMasterserverList();
+                if (masters != null)
+                    System.IO.File.WriteAllLines("masters.renx", masters.ToArray());
             }
             catch (Exception E)
             {
@@ -187,21 +187,21 @@ namespace Frontend
             {
                 client = new TcpClient();
                 client.Connect(MS_IP);
-                System.IO.StreamWriter fs = new System.IO.StreamWriter(client.GetStream());
-                fs.WriteLine("{\"action\":2}" + fs.NewLine);
-                fs.Flush();
+                System.IO.StreamWriter writer = new System.IO.StreamWriter(client.GetStream());
+                writer.WriteLine("{\"action\":" + (int)Master.ACTION.GET_MASTERSERVER_LIST + "}" + writer.NewLine);
+                writer.Flush();
 
 
-                var str = new System.IO.StreamReader(fs.BaseStream);
-                string strg = str.ReadToEnd();
-                str.Close();
+                var reader = new System.IO.StreamReader(writer.BaseStream);
+                string response = reader.ReadToEnd();
+                reader.Close();
 
                 client.Client.Close();
                 client.Close();
 
-                if (strg != null && strg != "" && !strg.Contains("Status\":6"))
+                if (response != null && response != "" && !response.Contains("Status\":" + (int)Master.STATUS.ERROR))
                 {
-                    return Newtonsoft.Json.JsonConvert.DeserializeObject<List<String>>(strg);
+                    return Newtonsoft.Json.JsonConvert.DeserializeObject<List<String>>(response);
                 }
             }
             catch (Exception E)
@@ -231,20 +231,20 @@ namespace Frontend
                     client.SendTimeout = 50;
                     client.ReceiveTimeout = 50;
                     client.Connect(MS_IP);
-                    System.IO.StreamWriter fs = new System.IO.StreamWriter(client.GetStream());
-                    fs.WriteLine("{\"action\":3} " + fs.NewLine);
-                    fs.Flush();
+                    System.IO.StreamWriter writer = new System.IO.StreamWriter(client.GetStream());
+                    writer.WriteLine("{\"action\":" + (int)Master.ACTION.GET_GAMESERVER_LIST + "} " + writer.NewLine);
+                    writer.Flush();
 
-                    var str = new System.IO.StreamReader(fs.BaseStream);
-                    string strg = str.ReadToEnd();
-                    str.Close();
+                    var reader = new System.IO.StreamReader(writer.BaseStream);
+                    string response = reader.ReadToEnd();
+                    reader.Close();
 
                     client.Client.Close();
                     client.Close();
 
-                    if (strg != null && strg != "" && !strg.Contains("Status\":6"))
+                    if (response != null && response != "" && !response.Contains("Status\":" + (int)Master.STATUS.ERROR))
                     {
-                        serverlist = Newtonsoft.Json.JsonConvert.DeserializeObject<Master.Components.Outbound.ServerlistResponse>(Master.Components.Tools.decomprStr(strg)).GameserverList;
+                        serverlist = Newtonsoft.Json.JsonConvert.DeserializeObject<Master.Components.Outbound.ServerlistResponse>(Master.Components.Tools.decomprStr(response)).GameserverList;
                     }
                 }
             }
