@@ -45,7 +45,7 @@ namespace Updater
         /// Reads a local text file containing a list of mirrors of the update server.
         /// </summary>
         /// <returns>String array of mirrors.</returns>
-        private static string[] get_PossibleFileServer()
+        private static string[] getPossibleMirrors()
         {
             try
             {
@@ -72,14 +72,14 @@ namespace Updater
         /// <returns>Path of the file containing the file list</returns>
         private static string getFileList()
         {
-            string[] possibleMirrors = get_PossibleFileServer();
+            string[] possibleMirrors = getPossibleMirrors();
             possibleMirrors = RandomStringArrayTool.RandomizeStrings(possibleMirrors);
 
             string returnString = "";
 
-            for (int currServPing = 0; currServPing < possibleMirrors.Length; currServPing++)
+            for (int currMirror = 0; currMirror < possibleMirrors.Length; currMirror++)
             {
-                RemoteURL = possibleMirrors[currServPing];
+                RemoteURL = possibleMirrors[currMirror];
                 string fileName = RemoteURL + (bRepair ? "repair.renx" : "files.renx");
                 doAccLab("Status: getting patchlist...");
                 using (WebClient client = new WebClient())

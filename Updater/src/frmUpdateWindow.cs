@@ -16,7 +16,7 @@ namespace Updater
         private System.Windows.Forms.ProgressBar pgbFile;
         private System.Windows.Forms.Label lblFileStatus;
         private Thread LoadThread;
-        private string Arg;
+        private string callerPath;
 
         protected override void Dispose(bool disposing)
         {
@@ -122,7 +122,7 @@ namespace Updater
             InitializeComponent();
             if (Args.Length > 0)
             {
-                Arg = Args[0];
+                callerPath = Args[0];
             }
         }
 
@@ -138,7 +138,7 @@ namespace Updater
 
         private void frmUpdateWindow_Load(object sender, EventArgs e)
         {
-            Update_Methods.Caller = Arg;
+            Update_Methods.Caller = callerPath;
 
             LoadThread = new Thread(Update_Methods.download);
             ProgLabel pl;
