@@ -334,17 +334,17 @@ namespace Frontend
         private List<string> getMaplist()
         {
             //look for files in published
-            List<string> L = new List<string>();
+            List<string> mapNames = new List<string>();
             List<string> maps = new List<string>();
             Master.Components.Tools.GetDirFiles(Path.Combine(Application.StartupPath, "Published", "Maps"), maps);
             foreach (string s in maps)
             {
                 if (s.EndsWith(".ut3"))
                 {
-                    L.Add(Path.GetFileName(s).Replace("Renegade-", "").Replace(".ut3", ""));
+                    mapNames.Add(Path.GetFileName(s).Replace("Renegade-", "").Replace(".ut3", ""));
                 }
             }
-            return L;
+            return mapNames;
         }
 
         private void btnHostGame_Click(object sender, EventArgs e)
